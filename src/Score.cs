@@ -39,7 +39,7 @@ public class Score : MonoBehaviour
             gameObject.transform.localScale -= new Vector3(stepDelta, stepDelta, stepDelta);
 
             // Each step waits 0.0625 seconds, about a quarter second in all.
-            yield return new WaitForSeconds(stepDelta / 4f);
+            yield return new WaitForSeconds(stepDelta / numberOfSteps);
         }
 
         Destroy(gameObject);
